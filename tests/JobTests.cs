@@ -20,8 +20,9 @@ namespace OPCServer_Simulator.Tests
             using (Client client = new Client(program.Port))
             {
                 Assert.Equal("C# Simple Server", program.Form.Text);
-                Assert.Equal(AllTags, client.Read("CACHE", AllTags).Select(reply => reply[0]));
-                Assert.DoesNotContain(client.Read("CACHE", AllTags), reply => reply[1] == "ERROR");
+                string[][] tags = client.Read("CACHE", AllTags);
+                Assert.Equal(AllTags, tags.Select(tag => tag[0]));
+                Assert.DoesNotContain(tags, tag => tag[1] == "ERROR");
             }
         }
 

@@ -9,7 +9,6 @@ namespace OPCServer_Simulator.Tests
     using System.Text;
     using System.Threading;
     using System.Windows.Forms;
-    using Xunit;
 
     /// <summary>
     /// The program started as its users start it, through its entry point on its own STA thread,
