@@ -1,10 +1,5 @@
-using System;
 namespace OPCServer_Simulator
 {
-    using System.ComponentModel;
-    using System.Windows.Forms;
-    using System.Drawing;
-
     public partial class Form1
     {
 

@@ -1,11 +1,9 @@
-using System;
 namespace OPCServer_Simulator
 {
     using System.Windows.Forms;
     using NDI.SLIKDA.Interop;
-    using Convert = System.Convert;
 
-public partial class Form1 : Form
+    public partial class Form1 : Form
     {
         internal LinkLabel LinkLabel1;
         internal Panel Panel1;
