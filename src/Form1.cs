@@ -9,13 +9,11 @@ namespace OPCServer_Simulator
     {
         private readonly Random randomizer = new Random();
 
-
-        public Form1():base()
+        public Form1()
         {
             //This call is required by the Windows Form Designer.
             this.InitializeComponent();
         }
-        //Handles Form1.Load
 
         private void Form1_Load(object sender, EventArgs e)
         {
@@ -51,12 +49,10 @@ namespace OPCServer_Simulator
             this.SlikServer1.StartServer();
         }
 
-        //Handles ExitButton.Click
-
         private void ExitButton_Click(object sender, EventArgs e)
         {
             // Button2 makes No the default, so pressing Enter does not shut the server down.
-            if ((MessageBox.Show("Close the OPC Server and Exit?", "Exit?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes))
+            if (MessageBox.Show("Close the OPC Server and Exit?", "Exit?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 try
                 {
@@ -93,13 +89,13 @@ namespace OPCServer_Simulator
         {
             // Change handlers can fire before Form1_Load assigns myOpcTags. Until then the tag
             // update is skipped.
-            if ((this.myOpcTags != null))
+            if (this.myOpcTags != null)
                 this.myOpcTags["Simulation.CheckBox"].SetVQT(this.SimulationCheckbox.Checked, 192, DateTime.Now);
         }
 
         private void SimulationNumeric_ValueChanged(object sender, EventArgs e)
         {
-            if ((this.myOpcTags != null))
+            if (this.myOpcTags != null)
             {
                 ISLIKTag user = this.myOpcTags["Simulation.Numeric"];
                 user.SetVQT(Convert.ToInt32(this.SimulationNumeric.Value), 192, DateTime.Now);
@@ -108,13 +104,13 @@ namespace OPCServer_Simulator
 
         private void UserCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            if ((this.myOpcTags != null))
+            if (this.myOpcTags != null)
                 this.myOpcTags["User.CheckBox"].SetVQT(this.UserCheckBox.Checked, 192, DateTime.Now);
         }
 
         private void UserNumeric_ValueChanged(object sender, EventArgs e)
         {
-            if ((this.myOpcTags != null))
+            if (this.myOpcTags != null)
             {
                 this.myOpcTags["User.Numeric"].SetVQT(Convert.ToInt32(this.UserNumeric.Value), 192, DateTime.Now);
             }
@@ -122,12 +118,11 @@ namespace OPCServer_Simulator
 
         private void UserTextBox_TextChanged(object sender, EventArgs e)
         {
-            if ((this.myOpcTags != null))
+            if (this.myOpcTags != null)
             {
                 this.myOpcTags["User.TextBox"].SetVQT(this.UserTextBox.Text, 192, DateTime.Now);
             }
         }
-        //Handles Timer1.Tick
 
         private void timer1_Tick(object sender, EventArgs e)
         {
@@ -142,20 +137,17 @@ namespace OPCServer_Simulator
             // ProgressBar raises no value-changed event, so its tag is pushed here directly.
             this.myOpcTags["Simulation.ProgressBar"].SetVQT(Convert.ToInt32(this.SimulationProgressBar.Value), 192, DateTime.Now);
         }
-        //Handles SlikServer1.OnClientConnect
 
         private void SlikServer1_OnClientConnect(object sender, SLIKServer.OnClientConnectEventArgs eventArgs)
         {
             // The event carries the client count, so the display is overwritten, not incremented.
             this.ConnectedClients.Value = eventArgs.NumClients;
         }
-        //Handles SlikServer1.OnClientDisconnect
 
         private void SlikServer1_OnClientDisconnect(object sender, SLIKServer.OnClientDisconnectEventArgs eventArgs)
         {
             this.ConnectedClients.Value = eventArgs.NumClients;
         }
-        //Handles SlikServer1.OnWrite
 
         private void SlikServer1_OnWrite(object sender, SLIKServer.OnWriteEventArgs eventArgs)
         {
@@ -194,8 +186,6 @@ namespace OPCServer_Simulator
             }
             eventArgs.Result = 0;
         }
-
-        //Handles SlikServer1.OnRead
 
         private void SlikServer1_OnRead(object sender, SLIKServer.OnReadEventArgs eventArgs)
         {
