@@ -97,8 +97,7 @@ namespace OPCServer_Simulator
         {
             if (this.myOpcTags != null)
             {
-                ISLIKTag user = this.myOpcTags["Simulation.Numeric"];
-                user.SetVQT(Convert.ToInt32(this.SimulationNumeric.Value), 192, DateTime.Now);
+                this.myOpcTags["Simulation.Numeric"].SetVQT(Convert.ToInt32(this.SimulationNumeric.Value), 192, DateTime.Now);
             }
         }
 
@@ -127,15 +126,15 @@ namespace OPCServer_Simulator
         private void timer1_Tick(object sender, EventArgs e)
         {
             // Next(100) yields 0 to 99, inside the progress bar's default 0 to 100 range.
-            this.SimulationProgressBar.Value = Convert.ToInt32(randomizer.Next(100));
+            this.SimulationProgressBar.Value = randomizer.Next(100);
             // Next(99999) yields 0 to 99998, under SimulationNumeric's maximum of 9999999. Setting
             // Value raises ValueChanged, which pushes the tag.
-            this.SimulationNumeric.Value = Convert.ToDecimal(randomizer.Next(99999));
+            this.SimulationNumeric.Value = randomizer.Next(99999);
             // Next(-1, 1) returns -1 or 0, which convert to true and false. A change of Checked
             // raises CheckedChanged, which pushes the tag.
             this.SimulationCheckbox.Checked = Convert.ToBoolean(randomizer.Next(-1, 1));
             // ProgressBar raises no value-changed event, so its tag is pushed here directly.
-            this.myOpcTags["Simulation.ProgressBar"].SetVQT(Convert.ToInt32(this.SimulationProgressBar.Value), 192, DateTime.Now);
+            this.myOpcTags["Simulation.ProgressBar"].SetVQT(this.SimulationProgressBar.Value, 192, DateTime.Now);
         }
 
         private void SlikServer1_OnClientConnect(object sender, SLIKServer.OnClientConnectEventArgs eventArgs)
@@ -157,7 +156,7 @@ namespace OPCServer_Simulator
                 ISLIKTag tag = eventArgs.Tags[val];
                 // Values is an object array parallel to Tags, so the same index gives this tag's
                 // written value.
-                object value = ((object[])(eventArgs.Values))[val];
+                object value = ((object[])eventArgs.Values)[val];
                 // Setting a control here raises its change handler, which also stores the written
                 // value in the tag.
                 switch (tag.Name)
