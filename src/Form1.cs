@@ -151,12 +151,12 @@ namespace OPCServer_Simulator
         private void SlikServer1_OnWrite(object sender, SLIKServer.OnWriteEventArgs eventArgs)
         {
             // Perform writes
-            for (int val = 0; val <= eventArgs.Count - 1; val++)
+            for (int index = 0; index <= eventArgs.Count - 1; index++)
             {
-                ISLIKTag tag = eventArgs.Tags[val];
+                ISLIKTag tag = eventArgs.Tags[index];
                 // Values is an object array parallel to Tags, so the same index gives this tag's
                 // written value.
-                object value = ((object[])eventArgs.Values)[val];
+                object value = ((object[])eventArgs.Values)[index];
                 // Setting a control here raises its change handler, which also stores the written
                 // value in the tag.
                 switch (tag.Name)
@@ -181,7 +181,7 @@ namespace OPCServer_Simulator
                         break;
                 }
                 // Every item gets error code 0, whether or not its name matched a case.
-                eventArgs.Errors[val] = 0;
+                eventArgs.Errors[index] = 0;
             }
             eventArgs.Result = 0;
         }
@@ -189,33 +189,33 @@ namespace OPCServer_Simulator
         private void SlikServer1_OnRead(object sender, SLIKServer.OnReadEventArgs eventArgs)
         {
             //Perform reads: By Setting the VQT (Value Quality and Timestamp)
-            for (int val = 0; val <= eventArgs.Count - 1; val++)
+            for (int index = 0; index <= eventArgs.Count - 1; index++)
             {
-                ISLIKTag tag = eventArgs.Tags[val];
+                ISLIKTag tag = eventArgs.Tags[index];
                 // Reads are answered from the current on-screen values, stamped with the time of
                 // the read.
                 switch (tag.Name)
                 {
                     case "User.CheckBox":
-                        eventArgs.Tags[val].SetVQT(this.UserCheckBox.Checked, 192, DateTime.Now);
+                        eventArgs.Tags[index].SetVQT(this.UserCheckBox.Checked, 192, DateTime.Now);
                         break;
                     case "User.Numeric":
-                        eventArgs.Tags[val].SetVQT(Convert.ToInt32(this.UserNumeric.Value), 192, DateTime.Now);
+                        eventArgs.Tags[index].SetVQT(Convert.ToInt32(this.UserNumeric.Value), 192, DateTime.Now);
                         break;
                     case "User.TextBox":
-                        eventArgs.Tags[val].SetVQT(this.UserTextBox.Text, 192, DateTime.Now);
+                        eventArgs.Tags[index].SetVQT(this.UserTextBox.Text, 192, DateTime.Now);
                         break;
                     case "Simulation.ProgressBar":
-                        eventArgs.Tags[val].SetVQT(this.SimulationProgressBar.Value, 192, DateTime.Now);
+                        eventArgs.Tags[index].SetVQT(this.SimulationProgressBar.Value, 192, DateTime.Now);
                         break;
                     case "Simulation.Numeric":
-                        eventArgs.Tags[val].SetVQT(Convert.ToInt32(this.SimulationNumeric.Value), 192, DateTime.Now);
+                        eventArgs.Tags[index].SetVQT(Convert.ToInt32(this.SimulationNumeric.Value), 192, DateTime.Now);
                         break;
                     case "Simulation.CheckBox":
-                        eventArgs.Tags[val].SetVQT(this.SimulationCheckbox.Checked, 192, DateTime.Now);
+                        eventArgs.Tags[index].SetVQT(this.SimulationCheckbox.Checked, 192, DateTime.Now);
                         break;
                 }
-                eventArgs.Errors[val] = 0;
+                eventArgs.Errors[index] = 0;
             }
             eventArgs.Result = 0;
         }
